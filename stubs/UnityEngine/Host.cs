@@ -59,7 +59,7 @@ namespace UnityEngine
 			time += Time.deltaTime;
 			Wake();
 			foreach (MonoBehaviour b in Behaviours())
-				if (b.started && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject)) Call(b, "Update");
+				if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
 			foreach (var i in invokes.Where(i => i.at <= time + 1e-6).ToList()) {
 				invokes.Remove(i);
 				Call(i.owner, i.method);

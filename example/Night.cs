@@ -117,7 +117,7 @@ public static partial class Levels
 		}
 		foreach (string name in new[] { "TabletButton", "FlashlightButton", "MenuButton", "CCTVNextButton", "CCTVPrevButton" })
 			O("Canvas/" + name).AddComponent<Button>();
-		foreach (string name in new[] { "NightVision", "CCTVBackground", "Map", "MapDot" })
+		foreach (string name in new[] { "NightVision", "Hurt", "CCTVBackground", "Map", "MapDot" })
 			Image("Canvas/" + name, Color.white);
 	}
 

@@ -109,6 +109,8 @@ public class UIManager : MonoBehaviour {
 
         nightVision = GameObject.Find("Canvas/NightVision");
         nightVision.transform.localScale = new Vector3(Screen.width, Screen.height, 0);
+        hurt = GameObject.Find("Canvas/Hurt");
+        hurt.SetActive(false);
 
         menuBackground = GameObject.Find("PlayerAxis/UI/MenuBackground");
 
@@ -125,6 +127,7 @@ public class UIManager : MonoBehaviour {
         int num = monitor.GetBrokenState();
         AudioScript.SetHurtStep(num);
         isHurt = true;
+        hurt.SetActive(true);
         AudioScript.PlayManScream();
         AudioScript.PlayHurt();
 

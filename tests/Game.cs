@@ -1,0 +1,41 @@
+// The tests' helper: loads a level through the example's builders and plays the example's commands as a player,
+// giving back what the game printed meanwhile.
+using System;
+using System.IO;
+using UnityEngine;
+
+static class Game
+{
+	// the scripts' static state stays between levels, as in Unity: each test starts from the menu's choices
+	public static void Load(int level, int seed = 1)
+	{
+		Levels.Register();
+		UnityEngine.Random.InitState(seed);
+		GlobalScript.SetGameLevel(0);
+		GhostControl.SetGhostMoveInterval(40);
+		BatteryScript.batteryPer = 100;
+		Host.Load(level);
+	}
+
+	public static string Do(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter said = new StringWriter();
+		Console.SetOut(said);
+		try {
+			foreach (string command in commands) Play.Run(command);
+		} finally {
+			Console.SetOut(console);
+		}
+		return said.ToString();
+	}
+
+	// waits a tenth of a second at a time until the condition holds, for at most the seconds given
+	public static bool WaitFor(Func<bool> condition, float seconds)
+	{
+		for (float t = 0f; t < seconds && !condition(); t += 0.1f) Do("wait 0.1");
+		return condition();
+	}
+
+	public static GameObject Find(string path) => GameObject.Find(path);
+}

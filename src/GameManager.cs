@@ -398,9 +398,9 @@ public class GameManager : MonoBehaviour
 		if (GhostScript2.IsSkeletonInTheOffice () && EnvMeshScript.IsAlarmRinging ()) {
 			GhostScript2.SkeletonAttack ();
 		}
-		if (GhostScript2.GetZombiePosition () == 9 && EnvMeshScript.IsRightDoorClosed ()) {
+		if (GhostScript2.GetZombiePosition () == 11 && EnvMeshScript.IsRightDoorClosed ()) {
 			GhostScript2.ZombieAttack ();
-		} else if (GhostScript2.GetZombiePosition () == 8 && EnvMeshScript.IsLeftDoorClosed ()) {
+		} else if (GhostScript2.GetZombiePosition () == 10 && EnvMeshScript.IsLeftDoorClosed ()) {
 			GhostScript2.ZombieAttack ();
 		}
 

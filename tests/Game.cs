@@ -37,5 +37,20 @@ static class Game
 		return condition();
 	}
 
+	// plays the night as a player who keeps the zombie out: shuts the office door it stands at and fixes what is
+	// broken, for at most the seconds given or until the night ends; gives back what was printed
+	public static string Defend(float seconds)
+	{
+		string said = "";
+		for (double end = Host.time + seconds - 1e-3; Host.time < end && Host.level == 2; ) {
+			int zombie = GhostScript2.GetZombiePosition();
+			if (EnvMeshScript.IsDoorBreakdown()) said += Do("click FixAll");
+			else if (zombie == 10 && !EnvMeshScript.IsLeftDoorClosed()) said += Do("click Office/LeftDoorButton");
+			else if (zombie == 11 && !EnvMeshScript.IsRightDoorClosed()) said += Do("click Office/RightDoorButton");
+			said += Do("wait 0.1");
+		}
+		return said;
+	}
+
 	public static GameObject Find(string path) => GameObject.Find(path);
 }

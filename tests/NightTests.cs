@@ -169,3 +169,30 @@ public class NightTests
 		Assert.Equal(0f, Game.Find("Office/OfficeLight").GetComponent<Light>().intensity);
 	}
 }
+
+public class GhostTests
+{
+	[Fact]
+	public void AZombieAtAShutOfficeDoorIsSentBackToTheStartOfAPath()
+	{
+		Game.Load(2, 2);
+		while (GhostScript2.GetZombiePosition() < 10 || EnvMeshScript.IsDoorBreakdown()) Game.Do("click FixAll", "wait 0.1");
+		bool left = GhostScript2.GetZombiePosition() == 10;
+		Game.Do(left ? "click Office/LeftDoorButton" : "click Office/RightDoorButton");
+		Assert.True(left ? EnvMeshScript.IsLeftDoorClosed() : EnvMeshScript.IsRightDoorClosed());
+		Game.Do("wait 0.8");
+		Assert.True(GhostScript2.GetZombiePosition() >= 10);
+		Game.Do("wait 0.4");
+		Assert.Equal(6, GhostScript2.GetZombiePosition());
+	}
+
+	[Fact]
+	public void AfterItsAttackTheSpiderIsNoLongerInTheOffice()
+	{
+		Game.Load(2, 2);
+		while (!GhostScript2.IsSpiderInTheOffice()) Game.Defend(0.1f);
+		while (Game.Find("Canvas/SpiderSurprise") == null) Game.Defend(0.1f);
+		Assert.False(GhostScript2.IsSpiderInTheOffice());
+		Assert.Equal(Game.Find("EnvMesh/NormalRoomGroup7/SpiderPos").transform.position, Game.Find("SpiderGhost").transform.position);
+	}
+}

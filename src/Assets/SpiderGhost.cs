@@ -138,10 +138,10 @@ public class SpiderGhost : MonoBehaviour {
 
     public void ComeBackHome() {
 
-        currentPos = 6;
-        Transform tf = spiderTfArr[currentPos] as Transform;
+        currentPos = 0;
+        Transform tf = spiderTfArr[currentPath[currentPos]] as Transform;
         transform.position = tf.position;
-        transform.LookAt(EnvMeshScript.GetCCTVTransform(currentPos).position);
+        transform.LookAt(EnvMeshScript.GetCCTVTransform(currentPath[currentPos]).position);
     }
 
     public void MoveNextRoom() {

@@ -104,7 +104,7 @@ public class GameManager : MonoBehaviour
 
 	public static void YouWin ()
 	{
-		Application.LoadLevel (3);
+		Application.LoadLevel (4);
 	}
 
 	public static void GameOver ()

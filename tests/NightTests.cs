@@ -196,3 +196,17 @@ public class GhostTests
 		Assert.Equal(Game.Find("EnvMesh/NormalRoomGroup7/SpiderPos").transform.position, Game.Find("SpiderGhost").transform.position);
 	}
 }
+
+public class ClockTests
+{
+	[Fact]
+	public void TheClockRingsEachHourAndTheSixthWinsTheNight()
+	{
+		Game.Load(2, 2);
+		string bell = "sound Sounds/alarm" + System.Environment.NewLine;
+		Assert.DoesNotContain(bell, Game.Defend(79.9f));
+		Assert.Contains(bell, Game.Defend(0.2f));
+		Assert.DoesNotContain("level", Game.Defend(399.8f));
+		Assert.Contains("level 4 loaded", Game.Defend(0.3f));
+	}
+}

@@ -2,18 +2,21 @@
 // giving back what the game printed meanwhile.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 static class Game
 {
-	// the scripts' static state stays between levels, as in Unity: each test starts from the menu's choices
+	// each test is a new run of the game: the static state that no level load sets starts as the scripts declare it
 	public static void Load(int level, int seed = 1)
 	{
-		Levels.Register();
-		UnityEngine.Random.InitState(seed);
 		GlobalScript.SetGameLevel(0);
 		GhostControl.SetGhostMoveInterval(40);
 		BatteryScript.batteryPer = 100;
+		typeof(BatteryScript).GetField("myTimer", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 15f);
+		typeof(BatteryScript).GetField("wasteSpeed", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 1f);
+		Levels.Register();
+		UnityEngine.Random.InitState(seed);
 		Host.Load(level);
 	}
 

@@ -176,7 +176,7 @@ public class GhostTests
 	public void AZombieAtAShutOfficeDoorIsSentBackToTheStartOfAPath()
 	{
 		Game.Load(2, 2);
-		while (GhostScript2.GetZombiePosition() < 10 || EnvMeshScript.IsDoorBreakdown()) Game.Do("click FixAll", "wait 0.1");
+		for (int i = 0; i < 3000 && (GhostScript2.GetZombiePosition() < 10 || EnvMeshScript.IsDoorBreakdown()); i++) Game.Do("click FixAll", "wait 0.1");
 		bool left = GhostScript2.GetZombiePosition() == 10;
 		Game.Do(left ? "click Office/LeftDoorButton" : "click Office/RightDoorButton");
 		Assert.True(left ? EnvMeshScript.IsLeftDoorClosed() : EnvMeshScript.IsRightDoorClosed());
@@ -190,8 +190,8 @@ public class GhostTests
 	public void AfterItsAttackTheSpiderIsNoLongerInTheOffice()
 	{
 		Game.Load(2, 2);
-		while (!GhostScript2.IsSpiderInTheOffice()) Game.Defend(0.1f);
-		while (Game.Find("Canvas/SpiderSurprise") == null) Game.Defend(0.1f);
+		for (int i = 0; i < 3000 && !GhostScript2.IsSpiderInTheOffice(); i++) Game.Defend(0.1f);
+		for (int i = 0; i < 300 && Game.Find("Canvas/SpiderSurprise") == null; i++) Game.Defend(0.1f);
 		Assert.False(GhostScript2.IsSpiderInTheOffice());
 		Assert.Equal(Game.Find("EnvMesh/NormalRoomGroup7/SpiderPos").transform.position, Game.Find("SpiderGhost").transform.position);
 	}

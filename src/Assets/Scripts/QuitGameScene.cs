@@ -67,6 +67,7 @@ public class QuitGameScene : MonoBehaviour {
 	
 	public void EndScene ()
 	{
+		fadeStep = 2;
 		// Make sure the texture is enabled.
 		tex.enabled = true;
 		

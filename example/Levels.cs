@@ -129,7 +129,7 @@ public static partial class Levels
 
 	static void YouWin()
 	{
-		O("YouWin").AddComponent<YouWinScerne>();
+		O("YouWin").AddComponent<YouWinScene>();
 		O("Me");
 		Image("OVRPlayerController/OVRCameraRig/TrackingSpace/CenterEyeAnchor/OVRTrackerBounds/Canvas/EndingCredit", Color.white);
 	}

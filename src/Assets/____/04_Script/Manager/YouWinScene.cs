@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 
-public class YouWinScerne : MonoBehaviour {
+public class YouWinScene : MonoBehaviour {
     private static RawImage youWin;
     private static RawImage endingCredit;
 

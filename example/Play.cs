@@ -44,6 +44,10 @@ public static class Play
 		case "look2":
 		case "click2":
 			if ((g = Named(w[1])) == null) return;
+			if (Camera.main == null) {
+				Console.WriteLine("error: this level has no main camera");
+				return;
+			}
 			Camera.main.transform.LookAt(g.transform.position);
 			Host.SetMousePosition(Screen.width / 2, Screen.height / 2);
 			if (w[0] == "click") Press(() => Host.SetMouseButton(0, true), () => Host.SetMouseButton(0, false));

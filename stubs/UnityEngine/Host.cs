@@ -90,12 +90,6 @@ namespace UnityEngine
 
 		public static string LastAnimation(Animation animation) => animation.last;
 
-		public static void SetScreen(int width, int height)
-		{
-			Screen.width = width;
-			Screen.height = height;
-		}
-
 		static List<MonoBehaviour> Behaviours() => objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
 		// Awake of every active script not yet awake, then Start of those not yet started

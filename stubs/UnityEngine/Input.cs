@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: the player's input, which the host sets for each frame, and the screen.
+// Stands in for the Unity engine: the player's input, which the host sets for each frame, and the host's screen.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -34,8 +34,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 800;
-		public static int height { get; internal set; } = 600;
+		public static int width => 800;
+		public static int height => 600;
 	}
 
 	public static class Cursor

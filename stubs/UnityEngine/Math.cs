@@ -69,7 +69,7 @@ namespace UnityEngine
 		{
 			double d = radians * 180.0 / Math.PI % 360.0;
 			if (d < 0) d += 360.0;
-			return d >= 359.9999 ? 0f : (float)d;
+			return d >= 359.9999 ? 0f : (float)(d + 0.0);
 		}
 
 		static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;

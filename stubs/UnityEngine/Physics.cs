@@ -13,7 +13,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public float distance;
 	}
 
 	public class BoxCollider : Component
@@ -68,7 +67,7 @@ namespace UnityEngine
 				}
 				if (near <= far && near >= 0f && near < best) {
 					best = near;
-					hitInfo = new RaycastHit { transform = g.transform, distance = near };
+					hitInfo = new RaycastHit { transform = g.transform };
 				}
 			}
 			return hitInfo.transform != null;

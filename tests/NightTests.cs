@@ -82,8 +82,10 @@ public class NightTests
 	public void TheMenuResumesOrGoesBackToTheStart()
 	{
 		Game.Load(2);
-		Game.Do("send GameManager MenuTouch", "wait 0.1");
+		Game.Do("send GameManager ShowTabletTouch", "wait 0.1", "send GameManager MenuTouch", "wait 0.1");
 		Assert.NotNull(Game.Find("PlayerAxis/UI/BackStartButton"));
+		Assert.Null(Game.Find("Canvas/CCTVBackground"));
+		Assert.Equal(Game.Find("OriginPos").transform.position, Game.Find("PlayerAxis").transform.position);
 		Game.Do("click PlayerAxis/UI/ResumeButton");
 		Assert.Null(Game.Find("PlayerAxis/UI/ResumeButton"));
 		Game.Do("send GameManager MenuTouch", "wait 0.1");
@@ -142,6 +144,9 @@ public class NightTests
 		Assert.True(EnvMeshScript.IsAlarmBreakdown());
 		Assert.NotNull(Game.Find("Canvas/Hurt"));
 		Assert.Equal("broken1", Game.Find("Office/computerBone/MonitorPlane").GetComponent<Renderer>().material.name);
+		Assert.NotEqual(Game.Find("OriginPos").transform.position.x, Game.Find("PlayerAxis").transform.position.x);
+		Assert.Contains("sound Sounds/spark", Game.Do("click AlarmButton"));
+		Assert.False(EnvMeshScript.IsAlarmRinging());
 		Game.Do("wait 3");
 		Assert.Null(Game.Find("Canvas/Hurt"));
 	}
@@ -167,6 +172,10 @@ public class NightTests
 		Assert.False(EnvMeshScript.IsLeftDoorClosed());
 		Assert.True(EnvMeshScript.IsDoorBreakdown());
 		Assert.Equal(0f, Game.Find("Office/OfficeLight").GetComponent<Light>().intensity);
+		Game.Do("send GameManager FlashlightTouch", "send GameManager ShowTabletTouch", "wait 0.1");
+		Assert.False(PlayerInfo2.IsFlashLightOn());
+		Assert.Null(Game.Find("Canvas/CCTVBackground"));
+		Assert.DoesNotContain("sound Sounds/reset1", Game.Do("click FixAll"));
 	}
 }
 
@@ -192,8 +201,23 @@ public class GhostTests
 		Game.Load(2, 2);
 		for (int i = 0; i < 3000 && !GhostScript2.IsSpiderInTheOffice(); i++) Game.Defend(0.1f);
 		for (int i = 0; i < 300 && Game.Find("Canvas/SpiderSurprise") == null; i++) Game.Defend(0.1f);
+		Assert.True(PlayerInfo2.IsFlashLightBreakdown());
+		Assert.True(UIManager.IsInfraredRayBreakdown());
 		Assert.False(GhostScript2.IsSpiderInTheOffice());
 		Assert.Equal(Game.Find("EnvMesh/NormalRoomGroup7/SpiderPos").transform.position, Game.Find("SpiderGhost").transform.position);
+	}
+
+	[Fact]
+	public void TheSkeletonInTheOfficeBreaksTheDoorsOpen()
+	{
+		Game.Load(2);
+		Game.Do("click Office/LeftDoorButton");
+		Assert.True(Game.WaitFor(GhostScript2.IsSkeletonInTheOffice, 300f));
+		Assert.True(Game.WaitFor(() => Game.Find("Canvas/SkeletonSurprise") != null, 60f));
+		Assert.True(EnvMeshScript.IsDoorBreakdown());
+		Assert.False(EnvMeshScript.IsLeftDoorClosed());
+		Assert.Contains("sound Sounds/spark", Game.Do("click Office/LeftDoorButton"));
+		Assert.False(EnvMeshScript.IsLeftDoorClosed());
 	}
 }
 

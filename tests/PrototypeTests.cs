@@ -97,7 +97,16 @@ public class PrototypeTests
 	}
 
 	[Fact]
-	public void AtTheEightHundredthSecondTheNightIsWon()
+	public void LockedOfficeDoorsKeepTheGhostsOut()
+	{
+		Game.Load(5);
+		foreach (int door in new[] { 10, 16, 12, 14, 4, 22 }) Game.Do($"click Office/Door{door}Button");
+		Assert.DoesNotContain("gameOverSound", Game.Do("wait 150"));
+		Assert.Equal(0f, Game.Find("Canvas/GameOver").GetComponent<RawImage>().color.a);
+	}
+
+	[Fact]
+	public void AtTheFourHundredAndEightiethSecondTheNightIsWon()
 	{
 		Game.Load(5);
 		Assert.Contains("sound cuckoo", Game.Do("wait 80.1"));

@@ -49,7 +49,7 @@ namespace UnityEngine
 			building = true;
 			builders[n]();
 			building = false;
-			Wake();
+			Wake(Behaviours());
 		}
 
 		public static void Frame()
@@ -57,8 +57,9 @@ namespace UnityEngine
 			if (quit) return;
 			frame++;
 			time += Time.deltaTime;
-			Wake();
-			foreach (MonoBehaviour b in Behaviours())
+			List<MonoBehaviour> all = Behaviours();
+			Wake(all);
+			foreach (MonoBehaviour b in all)
 				if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
 			foreach (var i in invokes.Where(i => i.at <= time + 1e-6).ToList()) {
 				invokes.Remove(i);
@@ -93,9 +94,8 @@ namespace UnityEngine
 		static List<MonoBehaviour> Behaviours() => objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
 		// Awake of every active script not yet awake, then Start of those not yet started
-		static void Wake()
+		static void Wake(List<MonoBehaviour> all)
 		{
-			List<MonoBehaviour> all = Behaviours();
 			foreach (MonoBehaviour b in all) AwakeOne(b);
 			foreach (MonoBehaviour b in all) {
 				if (!b.awoken || b.started || !b.gameObject.activeInHierarchy) continue;

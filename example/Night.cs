@@ -55,12 +55,12 @@ public static partial class Levels
 		OfficeDoorSystem doors = O("OfficeDoorSystem").AddComponent<OfficeDoorSystem>();
 		doors.leftDoor = O("OfficeDoorSystem/LeftDoor", At(origin, -90f, 0f, 12f)).AddComponent<OfficeDoor>();
 		doors.rightDoor = O("OfficeDoorSystem/RightDoor", At(origin, 90f, 0f, 12f)).AddComponent<OfficeDoor>();
-		DoorButton left = Hit("Office/LeftDoorButton", "OfficeDoorLeft", At(origin, -90f, 0f, 10f)).AddComponent<DoorButton>();
-		left.door = doors.leftDoor;
-		left.movePart = O("Office/LeftDoorButton/Button", At(origin, -90f, 0f, 10f));
-		DoorButton right = Hit("Office/RightDoorButton", "OfficeDoorRight", At(origin, 90f, 0f, 10f)).AddComponent<DoorButton>();
-		right.door = doors.rightDoor;
-		right.movePart = O("Office/RightDoorButton/Button", At(origin, 90f, 0f, 10f));
+		foreach (string side in new[] { "Left", "Right" }) {
+			Vector3 place = At(origin, side == "Left" ? -90f : 90f, 0f, 10f);
+			DoorButton button = Hit("Office/" + side + "DoorButton", "OfficeDoor" + side, place).AddComponent<DoorButton>();
+			button.door = side == "Left" ? doors.leftDoor : doors.rightDoor;
+			button.movePart = O("Office/" + side + "DoorButton/Button", place);
+		}
 		Hit("AlarmButton", "AlarmButton", At(origin, 30f, 0f, 10f)).AddComponent<Alarm>();
 		O("AlarmButton/Cylinder", At(origin, 30f, 0f, 10f));
 		Hit("FixAll", "FixAll", At(origin, -30f, 0f, 10f)).AddComponent<FixAll>();

@@ -2,7 +2,6 @@
 // giving back what the game printed meanwhile.
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 
 static class Game
@@ -11,10 +10,6 @@ static class Game
 	public static void Load(int level, int seed = 1)
 	{
 		GlobalScript.SetGameLevel(0);
-		GhostControl.SetGhostMoveInterval(40);
-		BatteryScript.batteryPer = 100;
-		typeof(BatteryScript).GetField("myTimer", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 15f);
-		typeof(BatteryScript).GetField("wasteSpeed", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 1f);
 		Levels.Register();
 		UnityEngine.Random.InitState(seed);
 		Host.Load(level);

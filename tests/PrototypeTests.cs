@@ -82,6 +82,10 @@ public class PrototypeTests
 		Assert.Equal(0f, Game.Find("Office/Light1").GetComponent<Light>().intensity);
 		Game.Do("click Office/Door4Button");
 		Assert.False(Room(4).isTheDoorLocked(4));
+		// a new game starts with a full battery that drains at the first rate
+		Game.Load(5);
+		Game.Do("wait 15.1");
+		Assert.Equal(99, BatteryScript.batteryPer);
 	}
 
 	[Fact]
@@ -94,6 +98,7 @@ public class PrototypeTests
 		for (int i = 0; i < 3; i++) Assert.NotEqual(start[i], ghosts[i].currentPos);
 		Assert.True(Game.WaitFor(() => System.Array.Exists(ghosts, g => g.currentPos == 13), 200f));
 		Assert.Equal(255f, Game.Find("Canvas/GameOver").GetComponent<RawImage>().color.a);
+		Assert.DoesNotContain("youWinSound", Game.Do("wait 480"));
 	}
 
 	[Fact]
@@ -109,10 +114,24 @@ public class PrototypeTests
 	public void AtTheFourHundredAndEightiethSecondTheNightIsWon()
 	{
 		Game.Load(5);
-		Assert.Contains("sound cuckoo", Game.Do("wait 80.1"));
-		Assert.DoesNotContain("level 1 loaded", Game.Do("wait 399.8"));
-		string said = Game.Do("wait 0.3");
+		GhostScript[] ghosts = { Game.Find("Ghost0").GetComponent<GhostScript>(), Game.Find("Ghost1").GetComponent<GhostScript>(), Game.Find("Ghost2").GetComponent<GhostScript>() };
+		int[] office = { 10, 16, 12, 14, 22, 4 }; // the rooms behind the office's doors 0 to 5
+		string said = "";
+		// the player locks each office door while a ghost stands behind it
+		for (double end = Host.time + 479.9; Host.time < end; ) {
+			for (int i = 0; i < 6; i++)
+				if (Room(13).isTheDoorLocked(i) != System.Array.Exists(ghosts, g => g.currentPos == office[i])) Game.Do($"click Office/Door{office[i]}Button");
+			said += Game.Do("wait 0.1");
+		}
+		Assert.Contains("sound cuckoo", said);
+		Assert.DoesNotContain("gameOverSound", said);
+		said = Game.Do("wait 0.3");
 		Assert.Contains("sound youWinSound", said);
-		Assert.Contains("level 1 loaded", said);
+		Assert.DoesNotContain("level 1 loaded", said);
+		Assert.DoesNotContain("level 1 loaded", Game.Do("wait 4.4"));
+		Assert.Contains("level 1 loaded", Game.Do("wait 0.6"));
+		// a new night's ghosts move at the first interval, not the last hour's
+		Game.Load(5);
+		Assert.DoesNotContain("ghostFootstepSound", Game.Do("wait 39.9"));
 	}
 }

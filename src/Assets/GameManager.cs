@@ -104,7 +104,8 @@ public class GameManager : MonoBehaviour
 
 	public static void YouWin ()
 	{
-		Application.LoadLevel (4);
+		if (!isGameOver)
+			Application.LoadLevel (4);
 	}
 
 	public static void GameOver ()

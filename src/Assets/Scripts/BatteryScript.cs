@@ -17,6 +17,9 @@ public class BatteryScript : MonoBehaviour {
 	public GameObject[] doorArr;
 	
 	void Start () {
+		batteryPer = 100;
+		myTimer = 15.0f;
+		wasteSpeed = 1.0f;
         batteryFrame.rectTransform.localPosition = new Vector2(-Screen.width/2+64, -Screen.height/2+32);
         batteryRect.rectTransform.localPosition = new Vector2(-Screen.width/2+59, -Screen.height/2+29);
         text.rectTransform.localPosition = new Vector2(-Screen.width/2+220, -Screen.height/2+32);

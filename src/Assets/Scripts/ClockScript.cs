@@ -33,7 +33,7 @@ public class ClockScript : MonoBehaviour {
 	void Update () {
         min += Time.deltaTime;
 
-        if(min >= 480)
+        if(min >= 480 && GhostControl.isGameOver == false)
         {
 			if(isYouWin == false)
 			{
@@ -41,7 +41,8 @@ public class ClockScript : MonoBehaviour {
 				youWinImage.color = new Color(255.0f, 255.0f, 255.0f, 255.0f);
                 isYouWin = true;
 			}
-            Application.LoadLevel(1);
+            else if(min >= 485)
+                Application.LoadLevel(1);
         }
         else if (min >= 400.0f)
         {

@@ -15,7 +15,7 @@ public class GhostControl : MonoBehaviour {
 	public AudioSource gameOverSound;
     
     public RawImage gameOverImage;
-    private bool isGameOver = false;
+    public static bool isGameOver = false;
 	
 	public static void SetGhostMoveInterval(int num)
 	{
@@ -25,6 +25,8 @@ public class GhostControl : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		ghostMoveInterval = 40;
+		isGameOver = false;
 		myTimer = GhostControl.ghostMoveInterval;
 		
         gameOverImage.rectTransform.localScale = new Vector2(Screen.width, Screen.height);

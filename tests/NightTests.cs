@@ -147,8 +147,12 @@ public class NightTests
 		Assert.NotEqual(Game.Find("OriginPos").transform.position.x, Game.Find("PlayerAxis").transform.position.x);
 		Assert.Contains("sound Sounds/spark", Game.Do("click AlarmButton"));
 		Assert.False(EnvMeshScript.IsAlarmRinging());
-		Game.Do("wait 3");
+		Game.Do("click FixAll", "wait 3");
 		Assert.Null(Game.Find("Canvas/Hurt"));
+		// the next hurt shows for its own time, as the first did
+		Assert.True(Game.WaitFor(() => Game.Find("Canvas/Hurt") != null, 40f));
+		Game.Do("wait 1.2");
+		Assert.NotNull(Game.Find("Canvas/Hurt"));
 	}
 
 	[Fact]

@@ -298,6 +298,7 @@ public class UIManager : MonoBehaviour {
             UpdateFPS();
 
             if (isHurt) {
+                isHurt = false;
                 StartCoroutine(ManHurt());
             }
         }

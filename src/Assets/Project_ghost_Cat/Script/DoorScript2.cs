@@ -25,8 +25,6 @@ public class DoorScript2 : MonoBehaviour {
 			openPos.x = closePos.x + transform.localScale.x - 1.5f;
 		}
 
-		openPos.y = closePos.y + transform.localScale.y - 3.5f;
-
 		yield return new WaitForSeconds(0.1f);
 		isOpen = true;
 	}

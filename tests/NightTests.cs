@@ -18,7 +18,7 @@ public class NightTests
 	{
 		Game.Load(2);
 		Game.Do("drag 30 0");
-		Assert.Equal(30f, Game.Find("PlayerAxis/Camera").transform.localEulerAngles.y, 2);
+		Assert.Equal(45f, Game.Find("PlayerAxis/Camera").transform.localEulerAngles.y, 2);
 	}
 
 	[Fact]
@@ -188,7 +188,7 @@ public class GhostTests
 	[Fact]
 	public void AZombieAtAShutOfficeDoorIsSentBackToTheStartOfAPath()
 	{
-		Game.Load(2, 2);
+		Game.Load(2);
 		for (int i = 0; i < 3000 && (GhostScript2.GetZombiePosition() < 10 || EnvMeshScript.IsDoorBreakdown()); i++) Game.Do("click FixAll", "wait 0.1");
 		bool left = GhostScript2.GetZombiePosition() == 10;
 		Game.Do(left ? "click Office/LeftDoorButton" : "click Office/RightDoorButton");

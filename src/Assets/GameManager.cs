@@ -304,8 +304,8 @@ public class GameManager : MonoBehaviour
 		} else if (Input.GetMouseButton (0)) {
 			if (axes == RotationAxes.MouseXAndY) {
 				// Read the mouse input axis
-				float rotationX = PlayerInfo2.GetCamera ().transform.localEulerAngles.y + Input.GetAxis ("Mouse X");
-				rotationY += Input.GetAxis ("Mouse Y");
+				float rotationX = PlayerInfo2.GetCamera ().transform.localEulerAngles.y + Input.GetAxis ("Mouse X") * sensitivityX;
+				rotationY += Input.GetAxis ("Mouse Y") * sensitivityY;
 				rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
 				PlayerInfo2.GetCamera ().transform.localEulerAngles = new Vector3 (-rotationY, rotationX, 0);
 			} else if (axes == RotationAxes.MouseX) {

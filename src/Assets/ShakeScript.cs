@@ -25,6 +25,7 @@ public class ShakeScript : MonoBehaviour
 	public void StopShaking ()
 	{
 		isShaking = false;
+		transform.localPosition = initPosition;
 	}
 
 	// Update is called once per frame

@@ -91,9 +91,9 @@ public class SpriteScript : MonoBehaviour {
 
             var offset = new Vector2(uIndex * size.x, 1.0f - size.y - vIndex * size.y);
             tex.uvRect = new Rect(offset.x, offset.y, size.x, size.y);
-            imageCount += 0.1f * fps;
+            imageCount += Time.deltaTime * fps;
 
-            if (imageCount >= columns) {
+            if (imageCount >= columns * rows) {
                 oneShot = true;
             }
         }

@@ -55,8 +55,8 @@ public class BatteryScript2 : MonoBehaviour {
 	}
 
 	private static void UpdateBattery() {
-		float per = batteryPer*0.01f;
 		batteryPer--;
+		float per = batteryPer*0.01f;
 		batteryRect.transform.localScale = new Vector3(1.063921f*per, 0.4112427f, 0.1751475f);
 		batteryRect.transform.localPosition = new Vector3(
 			batteryRect.transform.localPosition.x,

@@ -89,7 +89,7 @@ public class skeletonGhost : MonoBehaviour {
 
     public void MoveNextRoom() {
         ptc.maxParticles = 0;
-        currentPos = (Random.Range(0, 123)) % 13;
+        currentPos = (Random.Range(0, 123)) % 14;
         Transform tf = skeletonTfArr[currentPos] as Transform;
         transform.position = tf.position;
 

@@ -6,6 +6,7 @@ using Xunit;
 public class PrototypeTests
 {
 	static RoomScript Room(int n) => Game.Find("Room" + n).GetComponent<RoomScript>();
+	static GhostScript[] Ghosts() => new[] { Game.Find("Ghost0").GetComponent<GhostScript>(), Game.Find("Ghost1").GetComponent<GhostScript>(), Game.Find("Ghost2").GetComponent<GhostScript>() };
 
 	[Fact]
 	public void SpacePutsTheTabletOnAtTheOfficeAndTakesItOff()
@@ -92,7 +93,7 @@ public class PrototypeTests
 	public void TheGhostsWalkThroughUnlockedDoorsAndOneInTheOfficeEndsTheNight()
 	{
 		Game.Load(5);
-		GhostScript[] ghosts = { Game.Find("Ghost0").GetComponent<GhostScript>(), Game.Find("Ghost1").GetComponent<GhostScript>(), Game.Find("Ghost2").GetComponent<GhostScript>() };
+		GhostScript[] ghosts = Ghosts();
 		int[] start = { ghosts[0].currentPos, ghosts[1].currentPos, ghosts[2].currentPos };
 		Game.Do("wait 41");
 		for (int i = 0; i < 3; i++) Assert.NotEqual(start[i], ghosts[i].currentPos);
@@ -114,7 +115,7 @@ public class PrototypeTests
 	public void AtTheFourHundredAndEightiethSecondTheNightIsWon()
 	{
 		Game.Load(5);
-		GhostScript[] ghosts = { Game.Find("Ghost0").GetComponent<GhostScript>(), Game.Find("Ghost1").GetComponent<GhostScript>(), Game.Find("Ghost2").GetComponent<GhostScript>() };
+		GhostScript[] ghosts = Ghosts();
 		int[] office = { 10, 16, 12, 14, 22, 4 }; // the rooms behind the office's doors 0 to 5
 		string said = "";
 		// the player locks each office door while a ghost stands behind it

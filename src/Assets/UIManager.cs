@@ -124,8 +124,7 @@ public class UIManager : MonoBehaviour {
 
     static public void AddBroken() {
         monitor.AddBroken();
-        int num = monitor.GetBrokenState();
-        AudioScript.SetHurtStep(num);
+        AudioScript.SetHurtStep(monitor.GetBrokenState());
         isHurt = true;
         hurt.SetActive(true);
         AudioScript.PlayManScream();

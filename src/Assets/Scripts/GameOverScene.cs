@@ -10,7 +10,7 @@ public class GameOverScene : MonoBehaviour {
 	
 	void Awake () {
         gameOverClip = Resources.Load ("Sounds/gameOver2") as AudioClip;
-        gameOverAudio = this.gameObject.AddComponent<AudioSource>() as AudioSource;
+        gameOverAudio = this.gameObject.AddComponent<AudioSource>();
         gameOverAudio.loop = false;
         gameOverAudio.playOnAwake = false;
         gameOverAudio.clip = gameOverClip;

@@ -85,7 +85,7 @@ public class GhostControl : MonoBehaviour {
 		myTimer -= Time.deltaTime;
 		
 		if(myTimer < 0){
-			myTimer = (float)GhostControl.ghostMoveInterval;
+			myTimer = GhostControl.ghostMoveInterval;
 			playerInfo.SendMessage("GhostMoveTime");
 			
 			foreach(GameObject g in ghostArr){

@@ -24,7 +24,7 @@ public class PlayerInfo : MonoBehaviour {
 	void Start () {
 	    CCTVPos = 4;
 	    CCTVFloor = 1;
-        CCTVText.text = ((int)(CCTVFloor+1)).ToString() + "-" + ((int)(CCTVPos+1)).ToString();
+        CCTVText.text = (CCTVFloor+1).ToString() + "-" + (CCTVPos+1).ToString();
         CCTVText.enabled = false;
         CCTVText.rectTransform.localPosition = new Vector2(0, Screen.height * 0.4f);
 	}
@@ -76,7 +76,7 @@ public class PlayerInfo : MonoBehaviour {
             BatteryScript.DecreaseWasteSpeed();
 			CCTVPos = 4;
 			CCTVFloor = 1;
-			CCTVText.text = ((int)(CCTVFloor+1)).ToString() + "-" + ((int)(CCTVPos+1)).ToString();
+			CCTVText.text = (CCTVFloor+1).ToString() + "-" + (CCTVPos+1).ToString();
 			CCTVText.enabled = false;
             playerCamera.fieldOfView = 60;
 			putOnTabletSound.Play();
@@ -107,7 +107,7 @@ public class PlayerInfo : MonoBehaviour {
                 BatteryScript.DecreaseWasteSpeed();
 				CCTVPos = 4;
 				CCTVFloor = 1;
-			    CCTVText.text = ((int)(CCTVFloor+1)).ToString() + "-" + ((int)(CCTVPos+1)).ToString();
+			    CCTVText.text = (CCTVFloor+1).ToString() + "-" + (CCTVPos+1).ToString();
 			    CCTVText.enabled = false;
                 playerCamera.fieldOfView = 60;
 			}
@@ -120,7 +120,7 @@ public class PlayerInfo : MonoBehaviour {
 			IncreaseCCTVPos();
 			transform.localPosition = CCTVPosArr[9*CCTVFloor+CCTVPos].transform.localPosition;
 				
-			CCTVText.text = ((int)(CCTVFloor+1)).ToString() + "-" + ((int)(CCTVPos+1)).ToString();
+			CCTVText.text = (CCTVFloor+1).ToString() + "-" + (CCTVPos+1).ToString();
 		}
 		
 		else if(isTabletOn && Input.GetKeyDown(KeyCode.A)){
@@ -128,7 +128,7 @@ public class PlayerInfo : MonoBehaviour {
 			DecreaseCCTVPos();
 			transform.localPosition = CCTVPosArr[9*CCTVFloor+CCTVPos].transform.localPosition;
 				
-			CCTVText.text = ((int)(CCTVFloor+1)).ToString() + "-" + ((int)(CCTVPos+1)).ToString();
+			CCTVText.text = (CCTVFloor+1).ToString() + "-" + (CCTVPos+1).ToString();
 		}
 		
 		else if(isTabletOn && Input.GetKeyDown(KeyCode.Q)){
@@ -136,7 +136,7 @@ public class PlayerInfo : MonoBehaviour {
 			DecreaseCCTVFloor();
 			transform.localPosition = CCTVPosArr[9*CCTVFloor+CCTVPos].transform.localPosition;
 				
-			CCTVText.text = ((int)(CCTVFloor+1)).ToString() + "-" + ((int)(CCTVPos+1)).ToString();
+			CCTVText.text = (CCTVFloor+1).ToString() + "-" + (CCTVPos+1).ToString();
 		}
 		
 		else if(isTabletOn && Input.GetKeyDown(KeyCode.E)){
@@ -144,7 +144,7 @@ public class PlayerInfo : MonoBehaviour {
 			IncreaseCCTVFloor();
 			transform.localPosition = CCTVPosArr[9*CCTVFloor+CCTVPos].transform.localPosition;
 				
-			CCTVText.text = ((int)(CCTVFloor+1)).ToString() + "-" + ((int)(CCTVPos+1)).ToString();
+			CCTVText.text = (CCTVFloor+1).ToString() + "-" + (CCTVPos+1).ToString();
 		}
 		
 	    else if(isTabletOn && Input.GetKey(KeyCode.W)){

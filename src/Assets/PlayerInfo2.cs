@@ -7,7 +7,7 @@ public class PlayerInfo2 : MonoBehaviour {
 	private static Light playerLight;
 	private static Light flashLight;
 
-	private static bool isInfraedRayOn;
+	private static bool isInfraredRayOn;
 	private static bool isFlashLightOn;
 	private static bool isFlashLightBreakdown;
 
@@ -17,7 +17,7 @@ public class PlayerInfo2 : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
-		isInfraedRayOn = false;
+		isInfraredRayOn = false;
 		isFlashLightOn = false;
 		isFlashLightBreakdown = false;
 
@@ -114,7 +114,7 @@ public class PlayerInfo2 : MonoBehaviour {
 
 	public static bool GetIsInfraredRayOn ()
 	{
-		return isInfraedRayOn;
+		return isInfraredRayOn;
 	}
 
 	public static void CCTVOff ()
@@ -138,13 +138,13 @@ public class PlayerInfo2 : MonoBehaviour {
 
 	public static void InfraredRayOn ()
 	{
-		isInfraedRayOn = true;
+		isInfraredRayOn = true;
 		playerLight.intensity = 2.0f;
 	}
 
 	public static void InfraredRayOff ()
 	{
-		isInfraedRayOn = false;
+		isInfraredRayOn = false;
 		playerLight.intensity = 0f;
 	}
 
